@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class CarChoose : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		// The banner shows only when an object named "forADD" exists.
+		GameObject t = GameObject.Find ("forADD");
+		if (t) {
+			GoogleMobileAdsDemoScript rest2 = t.GetComponent<GoogleMobileAdsDemoScript>();
+			rest2.showB();
+		}
+		}
+	
+	public void PrevCar () {
+	
+	
+	}
+	
+	public void NextCar () {
+	}
+	
+	public void PrevScene () {
+		Application.LoadLevel ("Splash");
+	}
+	
+	public void NextScene () {
+		// Stores "control" as 1 before loading LOCATION.
+		PlayerPrefs.SetInt ("control", 1);
+		Application.LoadLevel ("LOCATION");
+	}
+}
