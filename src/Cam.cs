@@ -35,18 +35,18 @@ public class Cam : MonoBehaviour {
 		StartCoroutine("StartTimer");
 		// timeScale 0 freezes play. The countdown waits in real time, so it still advances.
 		Time.timeScale = 0;
-		// 0 selects object "2", 1 selects "1", and any other value selects "3".
+		// 0 selects object "1", 1 selects "2", and any other value selects "3".
 		int selectedCar =  PlayerPrefs.GetInt("carSelected111");
 		if(selectedCar == 0){
 			selectedCar1.active = true;
 			selectedCar2.active = false;
 			selectedCar3.active = false;
-			target = GameObject.Find ("2").transform;
+			target = GameObject.Find ("1").transform;
 		}else if(selectedCar == 1){
 			selectedCar1.active = false;
 			selectedCar2.active = true;
 			selectedCar3.active = false;
-			target = GameObject.Find("1").transform;
+			target = GameObject.Find("2").transform;
 		}else{
 			selectedCar1.active = false;
 			selectedCar2.active = false;

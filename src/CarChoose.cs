@@ -12,11 +12,12 @@ public class CarChoose : MonoBehaviour {
 		}
 	
 	public void PrevCar () {
-	
-	
+		// Steps back through the cars 0, 1, 2, wrapping round.
+		PlayerPrefs.SetInt ("carSelected111", (PlayerPrefs.GetInt ("carSelected111") + 2) % 3);
 	}
 	
 	public void NextCar () {
+		PlayerPrefs.SetInt ("carSelected111", (PlayerPrefs.GetInt ("carSelected111") + 1) % 3);
 	}
 	
 	public void PrevScene () {

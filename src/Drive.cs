@@ -151,6 +151,7 @@ public class Drive : MonoBehaviour {
 			soundOnOff2();
 		}
 		
+		WayMode = PlayerPrefs.GetInt("PlayerMode");
 		rb=GetComponent<Rigidbody>();		
 		LastPos=transform.position;
 		ScreenMenu = ScreenMenu.GetComponent<Canvas>();
@@ -432,8 +433,7 @@ public class Drive : MonoBehaviour {
 		// The side rays reach 3 units. An Enemy this close at the side counts as an overtake.
 		if(Physics.Raycast(transform.position,direction,out hit,3)){
 			if(hit.collider.gameObject.tag=="Enemy"){
-				 GameObject theEnemy = GameObject.FindGameObjectWithTag("Enemy");
-				AutoEnemy eScript = theEnemy.GetComponent<AutoEnemy>();
+				AutoEnemy eScript = hit.collider.gameObject.GetComponent<AutoEnemy>();
 
 				if (eScript)
 				{
@@ -443,7 +443,7 @@ public class Drive : MonoBehaviour {
 					animCoin.Play(0);
 					overTake++;
 					// Clearing givePoint keeps that AutoEnemy from being credited again until
-					// something sets it back to 1.
+					// DestroyEnemyCar moves it ahead.
 					eScript.givePoint=0;
 				}
 				}
@@ -453,8 +453,7 @@ public class Drive : MonoBehaviour {
 		if(Physics.Raycast(transform.position,direction1,out hit,3)){
 			if(hit.collider.gameObject.tag=="Enemy"){		
 				
-				GameObject theEnemy = GameObject.FindGameObjectWithTag("Enemy");
-				AutoEnemy eScript = theEnemy.GetComponent<AutoEnemy>();
+				AutoEnemy eScript = hit.collider.gameObject.GetComponent<AutoEnemy>();
 
 				if (eScript)
 				{
@@ -513,6 +512,7 @@ public class Drive : MonoBehaviour {
 		// The sound receives last frame's speed here. When sound is on, it is updated again below
 		// with this frame's value.
 		SC.CurentSpeed=MySpeed;
+		SC.IsACCELARATING = GasOn || Input.GetKey("up");
 		
 		MySpeed=rb.velocity.magnitude;
 		
@@ -615,6 +615,7 @@ public class Drive : MonoBehaviour {
 			{
 
 				float posx_Enemy=UnityEngine.Random.Range(-2.28f,3.28f);
+				en.GetComponent<AutoEnemy>().givePoint=1;
 				// Only clones with these four names are moved. Any other Enemy stays where it is.
 				if(en.gameObject.name == "truck1(Clone)") {
 					en.transform.position=new Vector3(posx_Enemy , 6.119f , LastCarZ+80);
