@@ -30,11 +30,11 @@ namespace UnityEngine {
 	public struct Quaternion {
 		const float Rad = (float)(Math.PI / 180);
 		public float x, y, z, w;
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		N.Quaternion Num { get { return new N.Quaternion(x, y, z, w); } }
 		static Quaternion From(N.Quaternion q) { return new Quaternion(q.X, q.Y, q.Z, q.W); }
 
-		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+		internal static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 		// Unity turns about z, then x, then y: the order of yaw, pitch and roll in System.Numerics.
 		public static Quaternion Euler(float x, float y, float z) { return From(N.Quaternion.CreateFromYawPitchRoll(y * Rad, x * Rad, z * Rad)); }
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
@@ -77,8 +77,7 @@ namespace UnityEngine {
 	}
 
 	public struct Rect {
-		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+		public float width, height;
 	}
 
 	public struct Color {

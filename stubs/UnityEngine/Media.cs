@@ -14,7 +14,7 @@ namespace UnityEngine {
 	public class RectTransform : Component {
 		public Vector2 sizeDelta;
 		public Vector2 pivot = new Vector2(0.5f, 0.5f);
-		public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
+		public Rect rect { get { return new Rect { width = sizeDelta.x, height = sizeDelta.y }; } }
 	}
 
 	public class Animator : Behaviour {

@@ -70,7 +70,7 @@ namespace UnityEngine {
 		public static Object Load(string path) { return EngineHost.resources.TryGetValue(path, out Object o) ? o : null; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Stationary = 2, Ended }
 
 	public struct Touch {
 		public TouchPhase phase { get; internal set; }
