@@ -24,9 +24,11 @@ namespace UnityEngine {
 
 		internal Rigidbody Body {
 			get {
-				for (Transform t = transform; t != null; t = t.parentT)
-					if (t.gameObject.rigidbody)
-						return t.gameObject.rigidbody;
+				for (Transform t = transform; t != null; t = t.parentT) {
+					Rigidbody body = t.gameObject.rigidbody;
+					if (body)
+						return body;
+				}
 				return null;
 			}
 		}
@@ -97,7 +99,8 @@ namespace UnityEngine {
 			for (int i = 0; i < all.Length; i++)
 				for (int j = i + 1; j < all.Length; j++) {
 					var (a, b) = (all[i], all[j]);
-					if ((!a.body && !b.body) || a.body == b.body || !a.c.Overlaps(b.c))
+					// Equal bodies are one body, or none: a destroyed or missing one compares as null.
+					if (a.body == b.body || !a.c.Overlaps(b.c))
 						continue;
 					var pair = (a.c, b.c);
 					if (a.c.isTrigger || b.c.isTrigger) {
