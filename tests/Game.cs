@@ -34,6 +34,10 @@ public abstract class Game : IDisposable {
 
 	protected static T Get<T> (string name) { return GameObject.Find (name).GetComponent<T> (); }
 
+	protected static Transform Car { get { return GameObject.FindWithTag ("car").transform; } }
+
+	protected static bool Playing (string source) { return Get<AudioSource> (source).isPlaying; }
+
 	protected static string Shown (string name) { return Get<UnityEngine.UI.Text> (name).text; }
 
 	/// <summary>

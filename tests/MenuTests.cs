@@ -11,7 +11,7 @@ public class MenuTests : Game {
 	public void SplashShowsMenuPlaysMusicAndKeepsOneSoundManager () {
 		Assert.True (Get<Canvas> ("splash").enabled);
 		Assert.False (Get<Canvas> ("option").enabled);
-		Assert.True (Get<AudioSource> ("sound1").isPlaying);
+		Assert.True (Playing ("sound1"));
 		Assert.Equal ((1, 0), (PlayerPrefs.GetInt ("control123"), PlayerPrefs.GetInt ("sound1")));
 		var ads = Get<GoogleMobileAdsDemoScript> ("forADD");
 		Assert.False (ads.bannerShown);
@@ -20,7 +20,7 @@ public class MenuTests : Game {
 
 		Play ("click tiltOnOff", "click PlayClick", "wait 0.1");
 		Assert.Single (EngineHost.Live, o => o.name == "forSound");
-		Assert.True (Get<AudioSource> ("sound1").isPlaying);
+		Assert.True (Playing ("sound1"));
 		Relaunch ();
 		Assert.Equal ("tiltOffIcon", Icon ("r33"));
 	}
@@ -28,19 +28,19 @@ public class MenuTests : Game {
 	[Fact]
 	public void MuteStopsSoundsAndClicksAndUnmutePlaysMusicAgain () {
 		Play ("click soundOnOff");
-		Assert.False (Get<AudioSource> ("sound1").isPlaying);
+		Assert.False (Playing ("sound1"));
 		Assert.Equal (("volOffIcons", "twovolOnIcons"), (Icon ("r11"), Icon ("r22")));
 		Assert.All (new[] { "sound1", "soundImage", "allSound" }, key => Assert.Equal (1, PlayerPrefs.GetInt (key)));
 		Play ("click OptionClick", "click PlayClick");
-		Assert.False (Get<AudioSource> ("BTSound").isPlaying);
+		Assert.False (Playing ("BTSound"));
 		Play ("click soundOnOff");
-		Assert.True (Get<AudioSource> ("sound1").isPlaying);
+		Assert.True (Playing ("sound1"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("soundImage"));
 
 		IntoPlay ();
 		Play ("click volumeTexture");
-		Assert.False (Get<AudioSource> ("playarea").isPlaying);
-		Assert.False (Get<AudioSource> ("HighAcc").isPlaying);
+		Assert.False (Playing ("playarea"));
+		Assert.False (Playing ("HighAcc"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("soundImage"));
 		Play ("click soundOnOff");
 		Assert.Equal ("volOnIcons", Icon ("r11"));
@@ -64,7 +64,7 @@ public class MenuTests : Game {
 		Play ("click OptionClick");
 		Assert.True (Get<Canvas> ("option").enabled);
 		Assert.False (Get<Canvas> ("splash").enabled);
-		Assert.True (Get<AudioSource> ("BTSound").isPlaying);
+		Assert.True (Playing ("BTSound"));
 		foreach (string close in new[] { "goToSplash", "back" }) {
 			Play ("click OptionClick", "click " + close);
 			Assert.True (Get<Canvas> ("splash").enabled);
@@ -84,7 +84,7 @@ public class MenuTests : Game {
 		foreach (string button in new[] { "StoreClick", "ScoreUsClick", "GameCenterClick" }) {
 			Get<AudioSource> ("BTSound").Stop ();
 			Play ("click " + button);
-			Assert.True (Get<AudioSource> ("BTSound").isPlaying);
+			Assert.True (Playing ("BTSound"));
 		}
 	}
 
@@ -108,12 +108,11 @@ public class MenuTests : Game {
 	public void ChosenCarIsFollowedAndHasItsTopSpeed (string[] clicks, int car, int topSpeed) {
 		IntoPlay ("OneWayClick", clicks);
 		Assert.Equal (car, PlayerPrefs.GetInt ("carSelected111"));
-		Transform chosen = GameObject.FindWithTag ("car").transform;
-		Assert.Equal ((car + 1).ToString (), chosen.gameObject.name);
+		Assert.Equal ((car + 1).ToString (), Car.gameObject.name);
 		ClearTraffic ();
 		Play ("key up down", "wait 7");
 		Vector3 camera = GameObject.Find ("Main Camera").transform.position;
-		Assert.Equal (chosen.position.z - 4, camera.z, 0.01);
+		Assert.Equal (Car.position.z - 4, camera.z, 0.01);
 		Assert.Equal ((topSpeed * 4).ToString (), Shown ("speed_txtobj"));
 	}
 
@@ -125,9 +124,8 @@ public class MenuTests : Game {
 			Assert.Equal (mode, PlayerPrefs.GetInt ("PlayerMode"));
 		}
 		Play ("wait 3.3");
-		Transform car = GameObject.Find ("1").transform;
-		MoveTo (GameObject.FindWithTag ("Coin"), car.position.x, car.position.z);
-		MoveTo (GameObject.FindWithTag ("Enemy"), car.position.x, car.position.z + 2);
+		MoveTo (GameObject.FindWithTag ("Coin"), Car.position.x, Car.position.z);
+		MoveTo (GameObject.FindWithTag ("Enemy"), Car.position.x, Car.position.z + 2);
 		Play ("wait 2.5");
 		Assert.True (Get<Canvas> ("GameOverMenu").enabled);
 		Assert.Equal ("$ 1", Shown ("coin_txtobj"));

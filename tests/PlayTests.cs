@@ -5,9 +5,6 @@ using Xunit;
 
 public class PlayTests : Game {
 
-	static Transform Car { get { return GameObject.FindWithTag ("car").transform; } }
-	static bool Playing (string source) { return Get<AudioSource> (source).isPlaying; }
-
 	[Theory]
 	[InlineData (false)]
 	[InlineData (true)]

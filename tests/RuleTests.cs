@@ -4,8 +4,6 @@ using Xunit;
 
 public class RuleTests : Game {
 
-	static Transform Car { get { return GameObject.FindWithTag ("car").transform; } }
-
 	[Fact]
 	public void EngineLayersCrossfadeWhileAcceleratingAndPitchFollowsTheSpeed () {
 		IntoPlay ();
