@@ -330,9 +330,9 @@ public class Drive : MonoBehaviour {
 				{posx=min_x;
 
 					// At the edge the lean resets and the car loses 0.5 speed every frame it keeps
-					// pushing outward.
+					// pushing outward, down to MinSpeed.
 					CAR_ROTATION =  0 ;
-					float temp=MySpeed-0.5f;
+					float temp=Math.Max(MySpeed-0.5f,MinSpeed);
 					rb.velocity=rb.velocity.normalized*temp;
 
 				}
@@ -356,7 +356,7 @@ public class Drive : MonoBehaviour {
 					velocity.x =  Mathf.Lerp(velocity.x, posx,1);
 					rb.position = velocity;
 					CAR_ROTATION =  0 ;		
-					float temp=MySpeed-0.5f;
+					float temp=Math.Max(MySpeed-0.5f,MinSpeed);
 					rb.velocity=rb.velocity.normalized*temp;
 				}
 
@@ -374,13 +374,13 @@ public class Drive : MonoBehaviour {
 				if (posx<min_x)
 				{posx=min_x;
 
-					float temp=MySpeed-0.5f;
+					float temp=Math.Max(MySpeed-0.5f,MinSpeed);
 					rb.velocity=rb.velocity.normalized*temp;
 				}
 				if (posx>max_x)
 				{posx=max_x;
 
-					float temp=MySpeed-0.5f;
+					float temp=Math.Max(MySpeed-0.5f,MinSpeed);
 					rb.velocity=rb.velocity.normalized*temp;
 				}
 

@@ -51,7 +51,7 @@ public class PlayTests : Game {
 	}
 
 	[Fact]
-	public void ArrowsMoveAndLeanTheCarAndTiltLeansIt () {
+	public void ArrowsAndTiltMoveAndLeanTheCar () {
 		Play ("click tiltOnOff");
 		IntoPlay ();
 		ClearTraffic ();
@@ -60,8 +60,10 @@ public class PlayTests : Game {
 		Assert.InRange (Car.eulerAngles.y, 340, 359.9f);
 		Play ("click leftMoveUP", "key right down", "wait 0.3");
 		Assert.True (Car.position.x > 0);
-		Play ("key right up", "click tiltOnOff", "tilt 0.2", "wait 1");
-		Assert.Equal (14, Car.eulerAngles.y, 0.1);
+		float x = Car.position.x;
+		Play ("key right up", "click tiltOnOff", "tilt -0.2", "wait 1");
+		Assert.Equal (346, Car.eulerAngles.y, 0.1);
+		Assert.True (Car.position.x < x - 1);
 	}
 
 	[Fact]

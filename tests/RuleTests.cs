@@ -33,7 +33,10 @@ public class RuleTests : Game {
 		Assert.Equal (-2.25f, Car.position.x, 0.01);
 		Play ("key left up", "key right down", "wait 1");
 		Assert.Equal (3.25f, Car.position.x, 0.01);
-		Play ("key right up", "click tiltOnOff");
+		// Pushing against an edge costs speed down to MinSpeed, never turning the car round.
+		Play ("key right up", "wait 1");
+		Assert.True (Car.rigidbody.velocity.z >= Car.GetComponent<Drive> ().MinSpeed - 0.01f);
+		Play ("click tiltOnOff");
 		foreach (var (outside, edge) in new[] { (-4f, -2.25f), (5f, 3.25f) }) {
 			Car.rigidbody.position = new Vector3 (outside, 6, Car.position.z);
 			Play ("wait 1");

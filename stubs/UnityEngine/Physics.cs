@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine: plain physics. Rigidbodies move by their velocity (no gravity, mass
-// 1); colliders are boxes around their object's position; overlaps send the trigger and collision
-// messages; nothing is pushed apart.
+// 1); at each step a body's velocity first turns to its heading about the vertical axis, keeping its
+// speed and whether it runs forward or backward, as wheels gripping the road would; colliders are
+// boxes around their object's position; overlaps send the trigger and collision messages; nothing
+// is pushed apart.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -87,6 +89,11 @@ namespace UnityEngine {
 
 		internal static void Simulate() {
 			foreach (Rigidbody rb in EngineHost.Live.Select(o => o.rigidbody).Where(r => r).ToArray()) {
+				Vector3 heading = Quaternion.Euler(0, rb.transform.eulerAngles.y, 0) * Vector3.forward, v = rb.velocity;
+				float flat = (float)Math.Sqrt(v.x * v.x + v.z * v.z);
+				if (v.x * heading.x + v.z * heading.z < 0)
+					flat = -flat;
+				rb.velocity = new Vector3(heading.x * flat, v.y, heading.z * flat);
 				Vector3 move = rb.velocity * Step;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) move.x = 0;
 				if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) move.y = 0;
