@@ -70,7 +70,21 @@ public static class Program {
 				Console.WriteLine ("image " + o.name + ": " + (image.texture ? image.texture.name : "none"));
 			if (o.GetComponent<AudioSource> () is AudioSource sound && sound.isPlaying)
 				Console.WriteLine ("playing " + o.name);
+			if (o.CompareTag ("car") && o.GetComponent<Renderer> () is Renderer body && body.enabled)
+				Console.WriteLine ("car " + o.name + " at " + Place (o.transform.position) + " heading " + Figure (o.transform.eulerAngles.y));
+			if (o.CompareTag ("Enemy"))
+				Console.WriteLine ("traffic " + o.name + " at " + Place (o.transform.position));
+			if (o.name == "Main Camera")
+				Console.WriteLine ("camera at " + Place (o.transform.position));
 		}
+	}
+
+	static string Place (Vector3 p) {
+		return Figure (p.x) + " " + Figure (p.y) + " " + Figure (p.z);
+	}
+
+	static string Figure (float f) {
+		return f.ToString ("0.00", CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>

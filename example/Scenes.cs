@@ -64,6 +64,7 @@ public static class Scenes {
 		GameObject camera = Make ("Main Camera");
 		camera.AddComponent<Rigidbody> ();
 		Cam cam = camera.AddComponent<Cam> ();
+		cam.height = 7.5f;
 		cam.distance = 4;
 		cam.TimerUse = Image ("Timer", Screen ("Countdown").transform, Tex ("3"));
 		cam.Number1 = Tex ("1");
