@@ -102,6 +102,7 @@ public class Drive : MonoBehaviour {
 	GameObject newbulet;
 	GameObject newbulet1;
 	public bool yesleft=false;
+	private bool Crashed=false;
 
 	void Awake()
 	{
@@ -696,6 +697,10 @@ public class Drive : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision col){
 		if (col.gameObject.tag=="Enemy"||col.gameObject.tag=="wreck"||col.gameObject.tag=="wreckbus"||col.gameObject.tag=="wreckcar"||col.gameObject.tag == "b11" || col.gameObject.tag == "c11" || col.gameObject.tag == "bug11") {
+			// Only the first hit crashes the car, so the camera is pushed and the coins banked once.
+			if (Crashed)
+				return;
+			Crashed=true;
 			
 			int soundStatus = PlayerPrefs.GetInt("sound1");
 			if( soundStatus == 0 ) {
@@ -710,8 +715,8 @@ public class Drive : MonoBehaviour {
 			}
 			
 			transform.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
-			transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
-			transform.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;
+			transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionY;
+			transform.rigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
 			main.rigidbody.constraints=RigidbodyConstraints.FreezeAll;
 			// The "blast" prefab must exist under Resources, otherwise Instantiate receives null.
 			var Effects = Resources.Load("blast") as GameObject;

@@ -78,6 +78,7 @@ public class PlayTests : Game {
 
 		MoveTo (GameObject.FindWithTag ("Coin"), 0, Car.position.z);
 		MoveTo (first, 0, Car.position.z + 2);
+		MoveTo (traffic.First (v => v != first), 0.6f, Car.position.z + 2);
 		Play ("wait 0.1");
 		Assert.True (Playing ("blastt"));
 		Assert.False (Car.GetComponent<Renderer> ().enabled);
