@@ -212,7 +212,7 @@ public class Drive : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		SpeedCheckCount();
-		RunTruck();
+		RunCar();
 		DestroyEnemyCar();
 		DestroyCoin();
 		DestroyMissile();
@@ -246,14 +246,14 @@ public class Drive : MonoBehaviour {
 			max_x = 3.25f;
 			LeftBT.enabled=false;RightBT.enabled=false;
 
-			Vector3 velocity=rb.position;
+			Vector3 position=rb.position;
 			float posx=transform.position.x;
 			Vector3 dir = Input.acceleration;
 			// Tilt maps to a yaw angle in degrees. For example, an acceleration x of 0.2 gives 14
 			// degrees. Values within plus or minus 5 degrees (|x| under about 0.071) leave yesleft
 			// false.
-			float Z1=(dir.x * 70);
-			if (Z1<-5 || Z1>5)
+			float yaw=(dir.x * 70);
+			if (yaw<-5 || yaw>5)
 			{
 				yesleft=true;
 			}
@@ -265,31 +265,31 @@ public class Drive : MonoBehaviour {
 				if (posx<=min_x)
 				{
 					
-					if (Z1<0)
-					{Z1=0;}
+					if (yaw<0)
+					{yaw=0;}
 				}
 				else if (posx>=max_x)
 				{
-					if (Z1>0)
-					{Z1=0;}
+					if (yaw>0)
+					{yaw=0;}
 				}
 				
-				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(0, Z1,0), 10 * Time.deltaTime);
+				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(0, yaw,0), 10 * Time.deltaTime);
 			}else{
 				// Past an edge, only steering toward the outside is zeroed, so the player can
 				// still turn back onto the road.
 				if (posx<=min_x)
 				{
 					
-					if (Z1<0)
-					{Z1=0;}
+					if (yaw<0)
+					{yaw=0;}
 				}
 				else if (posx>=max_x)
 				{
-					if (Z1>0)
-					{Z1=0;}
+					if (yaw>0)
+					{yaw=0;}
 				}
-				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(0, Z1,0), 10 * Time.deltaTime);
+				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(0, yaw,0), 10 * Time.deltaTime);
 			}
 			
 			if (posx<min_x)
@@ -297,14 +297,14 @@ public class Drive : MonoBehaviour {
 				posx = min_x;
 				// The car is pulled back by a fraction of the gap each frame rather than snapped.
 				// At 60 fps, 10 * deltaTime is about 0.17.
-				velocity.x =  Mathf.Lerp(velocity.x, posx,10 *Time.deltaTime);	
-				rb.position = velocity;
+				position.x =  Mathf.Lerp(position.x, posx,10 *Time.deltaTime);	
+				rb.position = position;
 			}
 			if (posx>max_x)
 			{
 				posx = max_x;
-				velocity.x =  Mathf.Lerp(velocity.x, posx,10 *Time.deltaTime);	
-				rb.position = velocity;
+				position.x =  Mathf.Lerp(position.x, posx,10 *Time.deltaTime);	
+				rb.position = position;
 			}
 		}
 		else{
@@ -321,7 +321,7 @@ public class Drive : MonoBehaviour {
 			BrakeBT.rectTransform.pivot = new Vector2(-1,0.2f);
 
 			if (LeftCheck || Input.GetKey("left")) {
-				Vector3 velocity=rb.position;
+				Vector3 position=rb.position;
 				float posx=transform.position.x;
 				// A held button asks for 0.2 units per frame, and the Lerp at 0.8 applies 0.16 of
 				// that. From x 1.0 the car moves to 0.84. The step is per frame, so the sideways
@@ -338,8 +338,8 @@ public class Drive : MonoBehaviour {
 
 				}
 								
-				velocity.x =  Mathf.Lerp(velocity.x, posx,0.8f);
-				rb.position = velocity;
+				position.x =  Mathf.Lerp(position.x, posx,0.8f);
+				rb.position = position;
 				
 				
 				// The lean grows by 0.8 degrees per frame and stops near plus or minus 10.
@@ -349,28 +349,28 @@ public class Drive : MonoBehaviour {
 					transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(0, CAR_ROTATION,0), 10 * Time.deltaTime);
 				}
 			}else if (RightCheck || Input.GetKey("right")) {
-				Vector3 velocity=rb.position;
+				Vector3 position=rb.position;
 				float posx=transform.position.x;
 				posx = transform.position.x+ 0.2f;
 				if (posx>max_x){
 					posx=max_x;
-					velocity.x =  Mathf.Lerp(velocity.x, posx,1);
-					rb.position = velocity;
+					position.x =  Mathf.Lerp(position.x, posx,1);
+					rb.position = position;
 					CAR_ROTATION =  0 ;		
 					float temp=Math.Max(MySpeed-0.5f,MinSpeed);
 					rb.velocity=rb.velocity.normalized*temp;
 				}
 
-				velocity.x =  Mathf.Lerp(velocity.x, posx,0.8f);
+				position.x =  Mathf.Lerp(position.x, posx,0.8f);
 
 				if (CAR_ROTATION<10)
 				{
 					CAR_ROTATION += 0.8f;
 					transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(0, CAR_ROTATION,0), 10 * Time.deltaTime);
 				}
-				rb.position = velocity;
+				rb.position = position;
 			}else{
-				Vector3 velocity=rb.position;
+				Vector3 position=rb.position;
 				float posx=transform.position.x;
 				if (posx<min_x)
 				{posx=min_x;
@@ -385,8 +385,8 @@ public class Drive : MonoBehaviour {
 					rb.velocity=rb.velocity.normalized*temp;
 				}
 
-				velocity.x =  Mathf.Lerp(velocity.x, posx,0.8f);
-				rb.position = velocity;
+				position.x =  Mathf.Lerp(position.x, posx,0.8f);
+				rb.position = position;
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler(0, 0,0), 10 * Time.deltaTime);
 				CAR_ROTATION =  0 ;
 
@@ -471,10 +471,10 @@ public class Drive : MonoBehaviour {
 	void SpeedCheckCount()
 	{
 
-		float MyParentSpeed=rb.velocity.magnitude;
+		float speed=rb.velocity.magnitude;
 		
 		// Above 40 units per second this adds 0.01 per frame, about 0.6 per second at 60 fps.
-		if (MyParentSpeed> 40)
+		if (speed> 40)
 		{
 			SpeedUpCount=SpeedUpCount+0.01f;
 		}
@@ -506,7 +506,7 @@ public class Drive : MonoBehaviour {
 	public void RightMoveUP() {
 		RightCheck=false;
 	}
-	void RunTruck()
+	void RunCar()
 	{
 		GameObject new1 = GameObject.Find("forSound");
 		BGSound SC = new1.GetComponent<BGSound>();
@@ -682,8 +682,8 @@ public class Drive : MonoBehaviour {
 		}
 	}
 	void DestroyCoin(){
-		GameObject[] enemy1 = GameObject.FindGameObjectsWithTag("Coin");
-		foreach(GameObject co in enemy1)
+		GameObject[] coins = GameObject.FindGameObjectsWithTag("Coin");
+		foreach(GameObject co in coins)
 		{
 			float distn1=transform.position.z - co.transform.position.z;
 			// Coins more than 40 units behind the player are removed. Missile pickups are removed
@@ -786,7 +786,7 @@ public class Drive : MonoBehaviour {
         float speedTemp=SpeedUpCount*1;
 		float coinTemp=CoinAmount*5;
 		float killTemp=totalhit*10;
-        float overtimeTemp=overTake*50;		
+        float overtakeTemp=overTake*50;		
 
         // In WayMode 3 no results are shown and no coins are banked.
         if(WayMode==3)
@@ -805,7 +805,7 @@ public class Drive : MonoBehaviour {
 		kill.text = totalhit.ToString();
 		
 		TotalDistanceT1.text =DistTemp.ToString("0");
-		TotalOvertakeT2.text =overtimeTemp.ToString("0");
+		TotalOvertakeT2.text =overtakeTemp.ToString("0");
 		TotalSpeedT3.text =speedTemp.ToString("0");
 		TotalcoisT4.text = coinTemp.ToString("0");
 		Totalkills.text = killTemp.ToString("0");
@@ -871,8 +871,8 @@ public class Drive : MonoBehaviour {
 	}
 	
 	void DestroyMissile(){
-		GameObject[] enemy1 = GameObject.FindGameObjectsWithTag("cube");
-		foreach(GameObject co in enemy1)
+		GameObject[] pickups = GameObject.FindGameObjectsWithTag("cube");
+		foreach(GameObject co in pickups)
 		{
 			float distn1=transform.position.z - co.transform.position.z;
 			if(distn1 >20)
@@ -887,9 +887,9 @@ public class Drive : MonoBehaviour {
 	IEnumerator SpawnMissile() {
 		while(true) {
 			
-			float spawnPointIndex=UnityEngine.Random.Range(-2.26f,3.25f);
+			float spawnX=UnityEngine.Random.Range(-2.26f,3.25f);
 			// Every 2 s one missile pickup appears 100 units ahead at a random x.
-			Vector3 pos3 = new Vector3(spawnPointIndex,5.92f,transform.position.z+100);
+			Vector3 pos3 = new Vector3(spawnX,5.92f,transform.position.z+100);
 			Instantiate(missile_pref,pos3,Quaternion.Euler(-90,0,0));	
 			yield return new WaitForSeconds(2.0f);
 			
@@ -907,30 +907,30 @@ public class Drive : MonoBehaviour {
 	IEnumerator SpawnCoin() {
 		while(true) {
 			
-			float spawnPointIndex=UnityEngine.Random.Range(-2.23f,3.25f);
+			float spawnX=UnityEngine.Random.Range(-2.23f,3.25f);
 			// Every 1.5 s a column of 9 coins is placed in one lane, from 100 to 116 units ahead,
 			// 2 units apart.
-			Vector3 pos= new Vector3(spawnPointIndex,5.54f,transform.position.z+100);
+			Vector3 pos= new Vector3(spawnX,5.54f,transform.position.z+100);
 			Instantiate(Coin_Prefab,pos,Quaternion.Euler(90,0,0));
 			
-			Vector3 pos1= new Vector3(spawnPointIndex,5.54f,transform.position.z+102);
+			Vector3 pos1= new Vector3(spawnX,5.54f,transform.position.z+102);
 			Instantiate(Coin_Prefab,pos1,Quaternion.Euler(90,0,0));
-			Vector3 pos2= new Vector3(spawnPointIndex,5.54f,transform.position.z+104);
+			Vector3 pos2= new Vector3(spawnX,5.54f,transform.position.z+104);
 			Instantiate(Coin_Prefab,pos2,Quaternion.Euler(90,0,0));
 			
-			Vector3 pos3= new Vector3(spawnPointIndex,5.54f,transform.position.z+106);
+			Vector3 pos3= new Vector3(spawnX,5.54f,transform.position.z+106);
 			Instantiate(Coin_Prefab,pos3,Quaternion.Euler(90,0,0));
-			Vector3 pos4= new Vector3(spawnPointIndex,5.54f,transform.position.z+108);
+			Vector3 pos4= new Vector3(spawnX,5.54f,transform.position.z+108);
 			Instantiate(Coin_Prefab,pos4,Quaternion.Euler(90,0,0));
 			
-			Vector3 pos5= new Vector3(spawnPointIndex,5.54f,transform.position.z+110);
+			Vector3 pos5= new Vector3(spawnX,5.54f,transform.position.z+110);
 			Instantiate(Coin_Prefab,pos5,Quaternion.Euler(90,0,0));
-			Vector3 pos6= new Vector3(spawnPointIndex,5.54f,transform.position.z+112);
+			Vector3 pos6= new Vector3(spawnX,5.54f,transform.position.z+112);
 			Instantiate(Coin_Prefab,pos6,Quaternion.Euler(90,0,0));
-			Vector3 pos7= new Vector3(spawnPointIndex,5.54f,transform.position.z+114);
+			Vector3 pos7= new Vector3(spawnX,5.54f,transform.position.z+114);
 			Instantiate(Coin_Prefab,pos7,Quaternion.Euler(90,0,0));
 			
-			Vector3 pos8= new Vector3(spawnPointIndex,5.54f,transform.position.z+116);
+			Vector3 pos8= new Vector3(spawnX,5.54f,transform.position.z+116);
 			Instantiate(Coin_Prefab,pos8,Quaternion.Euler(90,0,0));
 			
 			
@@ -1457,31 +1457,31 @@ public class Drive : MonoBehaviour {
 	}
 
 	void OnCollisionStay(Collision other){
-		GameObject objToFind = GameObject.Find("RL");
-		GameObject objToFind1 = GameObject.Find("RR");
-		CarSkidmarks front = objToFind1.GetComponent<CarSkidmarks>();
-		CarSkidmarks back = objToFind.GetComponent<CarSkidmarks>();
+		GameObject rearLeftWheel = GameObject.Find("RL");
+		GameObject rearRightWheel = GameObject.Find("RR");
+		CarSkidmarks rearRight = rearRightWheel.GetComponent<CarSkidmarks>();
+		CarSkidmarks rearLeft = rearLeftWheel.GetComponent<CarSkidmarks>();
 		
 		// Skid marks are drawn only while touching an object tagged "road". Any other contact
 		// turns them off.
 		if(other.gameObject.tag == "road"){
-			back.collision1();
-			front.collision1();
+			rearLeft.collision1();
+			rearRight.collision1();
 		}else{
-			back.notCollision1();
-			front.notCollision1();
+			rearLeft.notCollision1();
+			rearRight.notCollision1();
 		}
 		
 	}
 	
 	void OnCollisionExit(Collision other){
-		GameObject objToFind = GameObject.Find("RR");
-		CarSkidmarks front = objToFind.GetComponent<CarSkidmarks>();
+		GameObject rearRightWheel = GameObject.Find("RR");
+		CarSkidmarks rearRight = rearRightWheel.GetComponent<CarSkidmarks>();
 		
-		GameObject objToFind1 = GameObject.Find("RL");
-		CarSkidmarks back = objToFind1.GetComponent<CarSkidmarks>();
-		back.notCollision1();
-		front.notCollision1();
+		GameObject rearLeftWheel = GameObject.Find("RL");
+		CarSkidmarks rearLeft = rearLeftWheel.GetComponent<CarSkidmarks>();
+		rearLeft.notCollision1();
+		rearRight.notCollision1();
 		
 		
 	}

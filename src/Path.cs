@@ -28,18 +28,18 @@ public class Path : MonoBehaviour {
 		
 		// Values 0 to 3 pick the cars named "1" to "4". A missing key reads as 0; any other value
 		// picks "5".
-		int CarName=PlayerPrefs.GetInt ("carSelected111");
+		int selectedCar=PlayerPrefs.GetInt ("carSelected111");
 		
-		if (CarName == 0) {
+		if (selectedCar == 0) {
 			CarObj = GameObject.Find ("1").transform;
 		}
-		else if (CarName == 1) {
+		else if (selectedCar == 1) {
 			CarObj = GameObject.Find ("2").transform;
 		}
-		else if (CarName == 2) {
+		else if (selectedCar == 2) {
 			CarObj = GameObject.Find ("3").transform;
 		}
-		else if (CarName == 3) {
+		else if (selectedCar == 3) {
 			CarObj = GameObject.Find ("4").transform;
 		}
 		else {
