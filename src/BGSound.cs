@@ -93,9 +93,9 @@ public class BGSound : MonoBehaviour {
 			}else{
 				// Requires an object tagged "car" with a Drive component whenever engine sound
 				// runs without accelerating.
-				GameObject targets = GameObject.FindWithTag("car");
-				Drive rest1 = targets.GetComponent<Drive>();
-				if(rest1.MinSpeed == 20){
+				GameObject car = GameObject.FindWithTag("car");
+				Drive drive = car.GetComponent<Drive>();
+				if(drive.MinSpeed == 20){
 					LowAcc.volume = 0.9f;
 					LowDicc.volume = 0.9f;
 				}else{

@@ -21,7 +21,7 @@ public class Cam : MonoBehaviour {
 	public GameObject selectedCar3;
 	
 	public float anglee;
-	private int x;
+	private int cameraView;
 	// Use this for initialization
 	void Start () {
 		anglee = 0f;
@@ -71,10 +71,10 @@ public class Cam : MonoBehaviour {
 		float current_height = transform.position.y;
 		current_angle = Mathf.LerpAngle(current_angle, wanted_angle, rotationDamping * Time.deltaTime);
 		current_height = Mathf.Lerp(current_height, wanted_height, heightDamping * Time.deltaTime);
-		Drive rest1 = target.GetComponent<Drive>();
-		x = rest1.g;
+		Drive drive = target.GetComponent<Drive>();
+		cameraView = drive.g;
 		// When Drive.g is 20, x is pinned at 100 instead of following the car.
-		if (x == 20) {
+		if (cameraView == 20) {
 			transform.position = new Vector3 (100, height, target.position.z);
 		} else {
 			transform.position = new Vector3 (target.position.x, height, target.position.z);
@@ -102,8 +102,8 @@ public class Cam : MonoBehaviour {
 
 		GameObject foo = GameObject.Find("forSound");
 		BGSound sn = foo.GetComponent<BGSound>();
-		int state1 = PlayerPrefs.GetInt ("soundImage");
-		if (state1 == 1) {
+		int soundImage = PlayerPrefs.GetInt ("soundImage");
+		if (soundImage == 1) {
 
 		} else {
 			sn.CarEngineStart ();

@@ -4,10 +4,10 @@ public class CarChoose : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The banner shows only when an object named "forADD" exists.
-		GameObject t = GameObject.Find ("forADD");
-		if (t) {
-			GoogleMobileAdsDemoScript rest2 = t.GetComponent<GoogleMobileAdsDemoScript>();
-			rest2.showB();
+		GameObject forADD = GameObject.Find ("forADD");
+		if (forADD) {
+			GoogleMobileAdsDemoScript ads = forADD.GetComponent<GoogleMobileAdsDemoScript>();
+			ads.showB();
 		}
 		}
 	

@@ -106,12 +106,12 @@ public class Drive : MonoBehaviour {
 
 	void Awake()
 	{
-		GameObject VCC = GameObject.Find("forADD");
+		GameObject forADD = GameObject.Find("forADD");
 		
-		if(VCC)
+		if(forADD)
 		{
-			GoogleMobileAdsDemoScript SC=VCC.GetComponent<GoogleMobileAdsDemoScript>();
-			SC.HideBannerAds();
+			GoogleMobileAdsDemoScript ads=forADD.GetComponent<GoogleMobileAdsDemoScript>();
+			ads.HideBannerAds();
 			
 		}
 	}
@@ -236,11 +236,11 @@ public class Drive : MonoBehaviour {
 
 		// 1 means tilt steering and anything else means arrow buttons. Both modes keep the car
 		// between x -2.25 and 3.25.
-		int pm11 = PlayerPrefs.GetInt("control123");
+		int tiltControl = PlayerPrefs.GetInt("control123");
 		int carSelect = PlayerPrefs.GetInt("carSelected111");
 		float min_x = 0.0f;
 		float max_x = 0.0f;
-		if(pm11 == 1){
+		if(tiltControl == 1){
 
 			min_x = -2.25f;
 			max_x = 3.25f;
@@ -314,8 +314,8 @@ public class Drive : MonoBehaviour {
 
 
 
-			GameObject objToFind1 = GameObject.Find("/ScreenMenu/BT_Brake");
-			RawImage BrakeBT = objToFind1.GetComponent<RawImage>();
+			GameObject brakeButton = GameObject.Find("/ScreenMenu/BT_Brake");
+			RawImage BrakeBT = brakeButton.GetComponent<RawImage>();
 
 			// The brake button pivot is set again every frame in button mode.
 			BrakeBT.rectTransform.pivot = new Vector2(-1,0.2f);
@@ -607,9 +607,9 @@ public class Drive : MonoBehaviour {
 		{
 			// With int arguments Range excludes the maximum, so the result is 80 to 149. With the
 			// player at z 1000, a roll of 100 and truck1, the car lands at z 1180.
-			float Grandvalue=UnityEngine.Random.Range(80,150);
+			float randomAhead=UnityEngine.Random.Range(80,150);
 
-			LastCarZ=transform.position.z+Grandvalue;
+			LastCarZ=transform.position.z+randomAhead;
 
 			float distn=transform.position.z - en.transform.position.z;
 			if(distn>20  || (en.transform.position.z - transform.position.z)>800)
@@ -638,9 +638,9 @@ public class Drive : MonoBehaviour {
 		GameObject[] enemy = GameObject.FindGameObjectsWithTag("wreck");	
 		foreach(GameObject en in enemy)
 		{
-			float Grandvalue=UnityEngine.Random.Range(300,400);
+			float randomAhead=UnityEngine.Random.Range(300,400);
 			
-			LastCarZ=transform.position.z+Grandvalue;
+			LastCarZ=transform.position.z+randomAhead;
 			
 			float distn=transform.position.z - en.transform.position.z;
 			if(distn>500  || (en.transform.position.z - transform.position.z)>3000 )
@@ -654,9 +654,9 @@ public class Drive : MonoBehaviour {
 		GameObject[] enemy = GameObject.FindGameObjectsWithTag("wreckbus");	
 		foreach(GameObject en in enemy)
 		{
-			float Grandvalue=UnityEngine.Random.Range(300,400);
+			float randomAhead=UnityEngine.Random.Range(300,400);
 			
-			LastCarZ=transform.position.z+Grandvalue;
+			LastCarZ=transform.position.z+randomAhead;
 			
 			float distn=transform.position.z - en.transform.position.z;
 			if(distn>500  || (en.transform.position.z - transform.position.z)>3000)
@@ -670,9 +670,9 @@ public class Drive : MonoBehaviour {
 		GameObject[] enemy = GameObject.FindGameObjectsWithTag("wreckcar");	
 		foreach(GameObject en in enemy)
 		{
-			float Grandvalue=UnityEngine.Random.Range(300,400);
+			float randomAhead=UnityEngine.Random.Range(300,400);
 
-			LastCarZ=transform.position.z+Grandvalue;
+			LastCarZ=transform.position.z+randomAhead;
 			
 			float distn=transform.position.z - en.transform.position.z;
 			if(distn>500  || (en.transform.position.z - transform.position.z)>3000 )
@@ -766,12 +766,12 @@ public class Drive : MonoBehaviour {
 
 	public void gameOverMenu()
 	{
-		GameObject SC1 = GameObject.Find ("forADD");
-		if (SC1)
+		GameObject forADD = GameObject.Find ("forADD");
+		if (forADD)
 		{
 
-			GoogleMobileAdsDemoScript SC=	SC1.GetComponent<GoogleMobileAdsDemoScript>();
-			SC.showI();
+			GoogleMobileAdsDemoScript ads=	forADD.GetComponent<GoogleMobileAdsDemoScript>();
+			ads.showI();
 		}
 		
 		GameObject newA = GameObject.Find ("forSound");
@@ -841,9 +841,9 @@ public class Drive : MonoBehaviour {
 				BGSound SC = new1.GetComponent<BGSound>();
 				SC.coinon();
 			}
-			GameObject new5 = GameObject.Find("spawmissile");
-			shoot s1 =	new5.GetComponent<shoot>();
-			s1.MyBullet=s1.MyBullet+1;
+			GameObject spawmissile = GameObject.Find("spawmissile");
+			shoot shooter =	spawmissile.GetComponent<shoot>();
+			shooter.MyBullet=shooter.MyBullet+1;
 
 			Destroy(other.gameObject);
 			
@@ -978,8 +978,8 @@ public class Drive : MonoBehaviour {
 	}
 	public void ReloadScene()
 	{
-		int new12 = PlayerPrefs.GetInt("soundImage");
-		if( new12 != 1 ) {
+		int soundImage = PlayerPrefs.GetInt("soundImage");
+		if( soundImage != 1 ) {
 			GameObject new12A = GameObject.Find("forSound");
 			BGSound BGSound12 = new12A.GetComponent<BGSound>();
 			BGSound12.BTEffect();
@@ -995,8 +995,8 @@ public class Drive : MonoBehaviour {
 	public void pushAlert()
 	{
 
-		int new12 = PlayerPrefs.GetInt("soundImage");
-		if( new12 != 1 ) {
+		int soundImage = PlayerPrefs.GetInt("soundImage");
+		if( soundImage != 1 ) {
 			GameObject new12A = GameObject.Find("forSound");
 			BGSound BGSound12 = new12A.GetComponent<BGSound>();
 			BGSound12.BTEffect();
@@ -1021,8 +1021,8 @@ public class Drive : MonoBehaviour {
 		ScreenMenu.enabled = true;
 		Time.timeScale=1;
 
-		int new12 = PlayerPrefs.GetInt("soundImage");
-		if( new12 != 1 ) {
+		int soundImage = PlayerPrefs.GetInt("soundImage");
+		if( soundImage != 1 ) {
 			GameObject new12A = GameObject.Find("forSound");
 			BGSound BGSound12 = new12A.GetComponent<BGSound>();
 			BGSound12.BTEffect();
@@ -1035,17 +1035,17 @@ public class Drive : MonoBehaviour {
 	{
 
 
-		GameObject SC1 = GameObject.Find ("forADD");
-		if (SC1)
+		GameObject forADD = GameObject.Find ("forADD");
+		if (forADD)
 		{
 			
-			GoogleMobileAdsDemoScript SC=	SC1.GetComponent<GoogleMobileAdsDemoScript>();
-			SC.showI();
+			GoogleMobileAdsDemoScript ads=	forADD.GetComponent<GoogleMobileAdsDemoScript>();
+			ads.showI();
 		}
 
 
-		int new12 = PlayerPrefs.GetInt("soundImage");
-		if( new12 != 1 ) {
+		int soundImage = PlayerPrefs.GetInt("soundImage");
+		if( soundImage != 1 ) {
 			GameObject new12A = GameObject.Find("forSound");
 			BGSound BGSound12 = new12A.GetComponent<BGSound>();
 			BGSound12.BTEffect();
@@ -1064,12 +1064,12 @@ public class Drive : MonoBehaviour {
 	{
 
 
-		GameObject SC1 = GameObject.Find ("forADD");
-		if (SC1)
+		GameObject forADD = GameObject.Find ("forADD");
+		if (forADD)
 		{
 			
-			GoogleMobileAdsDemoScript SC=	SC1.GetComponent<GoogleMobileAdsDemoScript>();
-			SC.showI();
+			GoogleMobileAdsDemoScript ads=	forADD.GetComponent<GoogleMobileAdsDemoScript>();
+			ads.showI();
 		}
 
 
@@ -1123,10 +1123,10 @@ public class Drive : MonoBehaviour {
 		GameObject new13 = GameObject.Find("forSound");
 		BGSound BGSound13 = new13.GetComponent<BGSound>();
 		
-		int new12 = PlayerPrefs.GetInt("soundImage");
+		int soundImage = PlayerPrefs.GetInt("soundImage");
 		// A soundImage of 1 means muted. Every other value, including a missing key, plays the
 		// in-game track.
-		if( new12 != 1 ) {
+		if( soundImage != 1 ) {
 			BGSound13.bgStop();
 			
 			BGSound13.playAreaPlay();
@@ -1144,10 +1144,10 @@ public class Drive : MonoBehaviour {
 
 	public void cameraset(){
 
-		GameObject cam11 = GameObject.Find("Main Camera");
+		GameObject mainCamera = GameObject.Find("Main Camera");
 		// Each call moves to the next view in the order 0 or unknown, then 2, then 1, then 3, then
 		// back to 0. Car 2 uses its own height and distance.
-		Cam cam = cam11.GetComponent<Cam>();
+		Cam cam = mainCamera.GetComponent<Cam>();
 
 		int vehicleType1 = PlayerPrefs.GetInt("carSelected111");
 
@@ -1345,8 +1345,8 @@ public class Drive : MonoBehaviour {
 	
 	public void tiltOnOff2() {
 		
-		int getwwing1 = PlayerPrefs.GetInt("tildImage");
-		if( getwwing1 != 1 ) {
+		int tildImage = PlayerPrefs.GetInt("tildImage");
+		if( tildImage != 1 ) {
 			r33.texture = tiltOnIcon;
 			r44.texture = arrowOffIcon;
 		}
@@ -1413,8 +1413,8 @@ public class Drive : MonoBehaviour {
 	
 	public void soundOnOff2() {
 		
-		int getwwing1 = PlayerPrefs.GetInt("soundImage");
-		if( getwwing1 != 1 ) {
+		int soundImage = PlayerPrefs.GetInt("soundImage");
+		if( soundImage != 1 ) {
 			
 			r11.texture = volOnIcons;
 			r22.texture = twovolOffIcons;

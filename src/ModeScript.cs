@@ -16,10 +16,10 @@ public class ModeScript : MonoBehaviour {
 		
 		// The banner is shown only if an object named forADD exists when the delay ends. Otherwise
 		// nothing happens.
-		GameObject go = GameObject.Find ("forADD");
-		if(go){
-			GoogleMobileAdsDemoScript add1 = go.GetComponent<GoogleMobileAdsDemoScript> ();
-			add1.showB ();
+		GameObject forADD = GameObject.Find ("forADD");
+		if(forADD){
+			GoogleMobileAdsDemoScript ads = forADD.GetComponent<GoogleMobileAdsDemoScript> ();
+			ads.showB ();
 		}
 		
 	}

@@ -66,16 +66,16 @@ public class SplashScript : MonoBehaviour {
 
 		// On first launch soundOnOff sees sound1 as 0 and mutes. The two writes after it mark
 		// sound on again, and soundOnOff2 then restores the on icons and music. Keep this order.
-		int check3=PlayerPrefs.GetInt ("FCheck");
-		if (check3 == 0) {
+		int checkSound=PlayerPrefs.GetInt ("FCheck");
+		if (checkSound == 0) {
 			soundOnOff ();
 			PlayerPrefs.SetInt ("FCheck",50);
 			PlayerPrefs.SetInt ("sound1",0);
 			PlayerPrefs.SetInt ("soundImage",0);
 		} 
 		//////////////// sound
-		int allSond=PlayerPrefs.GetInt ("allSound");
-		if (allSond == 1) {
+		int allSound=PlayerPrefs.GetInt ("allSound");
+		if (allSound == 1) {
 			soundOnOff2 ();
 		} 
 
@@ -88,10 +88,10 @@ public class SplashScript : MonoBehaviour {
 	{
 		yield return  new WaitForSeconds (0.2f);
 		
-		GameObject go = GameObject.Find ("forADD");
-		if(go){
-			GoogleMobileAdsDemoScript add1 = go.GetComponent<GoogleMobileAdsDemoScript> ();
-			add1.showB ();
+		GameObject forADD = GameObject.Find ("forADD");
+		if(forADD){
+			GoogleMobileAdsDemoScript ads = forADD.GetComponent<GoogleMobileAdsDemoScript> ();
+			ads.showB ();
 		}
 		
 	}
