@@ -31,7 +31,6 @@ public class Cam : MonoBehaviour {
 		BGSound sn = foo.GetComponent<BGSound>();
 		sn.CarEngineStop();
 
-		int state = PlayerPrefs.GetInt ("soundImage");
 		StartCoroutine("StartTimer");
 		// timeScale 0 freezes play. The countdown waits in real time, so it still advances.
 		Time.timeScale = 0;
@@ -65,12 +64,6 @@ public class Cam : MonoBehaviour {
 		StartCoroutine ("tilticon");
 		if (!target)
 			return;
-		float wanted_angle = target.eulerAngles.y;
-		float wanted_height = target.position.y + height;
-		float current_angle = transform.eulerAngles.y;
-		float current_height = transform.position.y;
-		current_angle = Mathf.LerpAngle(current_angle, wanted_angle, rotationDamping * Time.deltaTime);
-		current_height = Mathf.Lerp(current_height, wanted_height, heightDamping * Time.deltaTime);
 		Drive drive = target.GetComponent<Drive>();
 		cameraView = drive.g;
 		// When Drive.g is 20, x is pinned at 100 instead of following the car.

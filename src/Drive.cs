@@ -237,7 +237,6 @@ public class Drive : MonoBehaviour {
 		// 1 means tilt steering and anything else means arrow buttons. Both modes keep the car
 		// between x -2.25 and 3.25.
 		int tiltControl = PlayerPrefs.GetInt("control123");
-		int carSelect = PlayerPrefs.GetInt("carSelected111");
 		float min_x = 0.0f;
 		float max_x = 0.0f;
 		if(tiltControl == 1){
@@ -537,9 +536,7 @@ public class Drive : MonoBehaviour {
 
 		int soundStatus = PlayerPrefs.GetInt("sound1");
 		if( soundStatus == 0 ) {
-			GameObject new12 = GameObject.Find("forSound");
-			BGSound SC1 = new12.GetComponent<BGSound>();
-			SC1.CurentSpeed=MySpeed;
+			SC.CurentSpeed=MySpeed;
 		}
 
 
@@ -1337,9 +1334,6 @@ public class Drive : MonoBehaviour {
 			PlayerPrefs.SetInt("tildImage", 0);
 			
 		}
-		
-		
-		int getTilt1 = PlayerPrefs.GetInt("control123");
 		
 	}
 	
